@@ -1,7 +1,5 @@
 #nullable disable
 
-using Elsaria.Identity.Client;
-
 namespace Elsaria.Identity.Client
 {
     /// <summary> Model factory for models. </summary>

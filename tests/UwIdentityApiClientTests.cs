@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Azure;
 using Azure.Core.Pipeline;
-using Elsaria.Identity.Client;
 using Garrolix.Identity;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
